@@ -24,7 +24,10 @@ public static class Program
 		level.CanLevelfail = Panel("level-fail");
 		level.CanPause = Panel("pause");
 		level.TimerText = new GameObject("Timer").AddComponent<Text>();
+		level.TimerText.text = "0:00";
 		level.TotalScore = new GameObject("Score").AddComponent<Text>();
+		level.Taxi = new GameObject("Taxi");
+		level.Taxi.AddComponent<Rigidbody>();
 		MadLevelManager.MadLevel.LoadLevelByName("Level 1");
 		scene.SendMessage("Start");
 		return scene;

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class PopWindows : MonoBehaviour {
     public GameObject  CanLevelUp, CanLevelfail, CanPause;
     public Text TimerText, TotalScore;
-    GameObject Taxi;
+    public GameObject Taxi;
     public float myTimer;
     bool timeStop = false;
     bool completed;
@@ -119,6 +119,7 @@ public class PopWindows : MonoBehaviour {
     {
         timeStop = true;
         CanPause.SetActive(true);
+        Taxi.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
       
     }
     public void Resume()

@@ -113,14 +113,21 @@ public class Jobs
 	}
 
 	[Theory, InlineData(false), InlineData(true)]
-	public void PauseOrEscapeShowsThePanelAndStopsTheTimer(bool escape)
+	public void PauseOrEscapeHoldsTheTaxiUntilResume(bool escape)
 	{
+		var taxi = level.Taxi.GetComponent<Rigidbody>();
 		if (escape)
 			Frame(KeyCode.Escape);
 		else
 			Click("Pause");
 		Assert.True(level.CanPause.activeSelf);
+		Assert.Equal(RigidbodyConstraints.FreezeAll, taxi.constraints);
 		AssertTimerStopped();
+		Click("Resume");
+		Frame();
+		Assert.False(level.CanPause.activeSelf);
+		Assert.Equal(RigidbodyConstraints.None, taxi.constraints);
+		Assert.Equal(1, level.myTimer);
 	}
 
 	[Fact]
