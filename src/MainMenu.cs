@@ -62,11 +62,11 @@ public class MainMenu : MonoBehaviour
         exit.SetActive(false);
     }
     /// <summary>
-    /// Closes the prompt without showing the exit confirmation.
+    /// Opens the game's store page and closes the prompt without showing the exit confirmation.
     /// </summary>
     public void NowRate()
     {
-    
+        RateUs();
         rate.SetActive(false);
     }
     public void LaterRate()

@@ -86,6 +86,13 @@ public class Jobs
 	}
 
 	[Fact]
+	public void RateNowOpensTheStorePageWithoutTheExitConfirmation()
+	{
+		Assert.EndsWith(Store + "rate hidden\n", Click("ExitBtn", "NowRate"));
+		Assert.False(menu.exit.activeSelf);
+	}
+
+	[Fact]
 	public void VolumeTriggerMutesThenUnmutes()
 	{
 		var image = menu.Volume.GetComponent<Image>();
