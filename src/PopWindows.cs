@@ -62,8 +62,7 @@ public class PopWindows : MonoBehaviour {
         int minute = Mathf.FloorToInt(myTimer / 60);
         int second = Mathf.FloorToInt(myTimer - minute * 60);
 
-        string outPut = string.Format("{0:0}:{1:00}",minute, second);
-        TimerText.text = outPut;
+        TimerText.text = string.Format("{0:0}:{1:00}",minute, second);
 
     }
 
