@@ -1,5 +1,5 @@
-// Replacement for the MadLevelManager plug-in: a level is loaded as the scene of its name, and
-// completed levels are kept in memory.
+// Stand-in for the MadLevelManager plug-in: a level is loaded as the scene of its name, and a
+// completed level is a line naming it.
 using UnityEngine.SceneManagement;
 
 namespace MadLevelManager
@@ -17,13 +17,6 @@ namespace MadLevelManager
 
 	public static class MadLevelProfile
 	{
-		static Dictionary<string, bool> completed = new();
-		public static bool IsCompleted(string level) => completed.GetValueOrDefault(level);
-
-		public static void SetCompleted(string level, bool done)
-		{
-			completed[level] = done;
-			Console.WriteLine($"{level} completed: {done}");
-		}
+		public static void SetCompleted(string level, bool done) => Console.WriteLine($"{level} completed: {done}");
 	}
 }

@@ -171,7 +171,6 @@ public class Jobs
 	public void NextRecordsTheLevelRestartReloadsItBackGoesToTheMenu()
 	{
 		Assert.Equal("Unity Ads/AppLovin ad\nLevel 1 completed: True\nscene LevelSelect\n", Click("Next"));
-		Assert.True(MadLevelProfile.IsCompleted("Level 1"));
 		MadLevel.LoadLevelByName("Level 1");
 		Assert.Equal("Unity Ads/AppLovin ad\nscene Level 1\n", Click("Restart"));
 		Assert.Equal("scene MainMenu\n", Click("Back"));
