@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine, only what the project uses. What the player would see, or what
-// leaves the game, is a line on standard output.
+// Stand-in for the Unity engine: what the player would see, or what leaves the game, is a line on
+// standard output.
 using System.Reflection;
 
 namespace UnityEngine
@@ -92,7 +92,7 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.SceneManagement
 {
-	public struct Scene { public string name; }
+	public class Scene { public string name; }
 
 	public static class SceneManager
 	{
@@ -100,7 +100,7 @@ namespace UnityEngine.SceneManagement
 		public static Scene GetActiveScene() => active;
 		public static void LoadScene(string name)
 		{
-			active.name = name;
+			active = new Scene { name = name };
 			Console.WriteLine("scene " + name);
 		}
 	}

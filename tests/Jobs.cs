@@ -16,8 +16,10 @@ public class Jobs
 		Console.SetOut(output);
 		PopWindows.ins = null;
 		Time.deltaTime = 1;
-		scene = Program.Build();
-		menu = scene.GetComponent<MainMenu>();
+		new GameObject("Allads").AddComponent<Allads>();
+		menu = Program.Build("MainMenu").GetComponent<MainMenu>();
+		MadLevel.LoadLevelByName("Level 1");
+		scene = Program.Build("Level 1");
 		level = scene.GetComponent<PopWindows>();
 	}
 
@@ -25,7 +27,10 @@ public class Jobs
 	{
 		output.GetStringBuilder().Clear();
 		foreach (var handler in handlers)
+		{
+			menu.gameObject.SendMessage(handler);
 			scene.SendMessage(handler);
+		}
 		return output.ToString();
 	}
 
@@ -106,7 +111,7 @@ public class Jobs
 	public void EveryLevelStartShowsAnAdAndTheFirstIsIns()
 	{
 		Assert.Contains("AdMob ad\n", output.ToString());
-		Program.Build();
+		Program.Build("Level 1");
 		Assert.Same(level, PopWindows.ins);
 	}
 
